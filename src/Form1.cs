@@ -373,5 +373,59 @@ namespace FFX_Enemy_Boss_Tool__PS2_
             }//end using
 			
 		}//End findBtn_Click()
+
+		/// <summary>
+		/// The index of the first place at or after start where all of pattern stands in source,
+		/// else -1.
+		/// </summary>
+		private static int PatternAt(byte[] source, byte[] pattern, int start)
+		{
+			for (int i = start; i <= source.Length - pattern.Length; i++)
+			{
+				int j = 0;
+				while (j < pattern.Length && source[i + j] == pattern[j])
+				{
+					j++;
+				}
+				if (j == pattern.Length)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Keeps the hidden byte controls equal to the seven search inputs' bytes, little-endian,
+		/// byte 1 the lowest.
+		/// </summary>
+		private void searchNUD_ValueChanged(object sender, System.EventArgs e)
+		{
+			SplitBytes(hpNUD.Value, hpByte1NUD, hpByte2NUD, hpByte3NUD, hpByte4NUD);
+			SplitBytes(mpNUD.Value, mpByte1NUD, mpByte2NUD, mpByte3NUD, mpByte4NUD);
+			SplitBytes(overkillNUD.Value, overkillByte1NUD, overkillByte2NUD, overkillByte3NUD, overkillByte4NUD);
+			SplitBytes(strengthNUD.Value, strengthByte1NUD);
+			SplitBytes(gilNUD.Value, gilByte1NUD, gilByte2NUD);
+			SplitBytes(apNUD.Value, apByte1NUD, apByte2NUD);
+			SplitBytes(apOverkillNUD.Value, apOverkillByte1NUD, apOverkillByte2NUD);
+		}
+
+		private static void SplitBytes(decimal value, params System.Windows.Forms.NumericUpDown[] bytes)
+		{
+			ulong rest = (ulong)value;
+			foreach (System.Windows.Forms.NumericUpDown lowest in bytes)
+			{
+				lowest.Value = rest & 0xFF;
+				rest >>= 8;
+			}
+		}
+
+		private void openBtn_Click(object sender, System.EventArgs e)
+		{
+			if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				textBox1.Text = ofd.FileName;
+			}
+		}
     }//end Form1
 }//end namespace
