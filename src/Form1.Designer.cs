@@ -8,6 +8,8 @@ namespace FFX_Enemy_Boss_Tool__PS2_
         private System.Windows.Forms.NumericUpDown hpNUD, mpNUD, overkillNUD, strengthNUD, gilNUD, apNUD, apOverkillNUD;
         private System.Windows.Forms.Button findBtn;
         private System.Windows.Forms.Button resetBtn;
+        private System.Windows.Forms.Button writeBtn;
+        private System.Windows.Forms.Button infoBtn;
         private System.Windows.Forms.TextBox addressHPTxtBox, addressGilTxtBox;
         private System.Windows.Forms.NumericUpDown hpByte1NUD, hpByte2NUD, hpByte3NUD, hpByte4NUD;
         private System.Windows.Forms.NumericUpDown mpByte1NUD, mpByte2NUD, mpByte3NUD, mpByte4NUD;
@@ -88,7 +90,12 @@ namespace FFX_Enemy_Boss_Tool__PS2_
             findBtn = new System.Windows.Forms.Button() { Name = "findBtn", Text = "Find monster", Location = new System.Drawing.Point(10, 240), Size = new System.Drawing.Size(280, 28) };
             findBtn.Click += new System.EventHandler(findBtn_Click);
             resetBtn = new System.Windows.Forms.Button() { Name = "resetBtn", Text = "Reset (search another monster)", Location = new System.Drawing.Point(10, 275), Size = new System.Drawing.Size(280, 28), Enabled = false };
-            searchGroup.Controls.AddRange(new System.Windows.Forms.Control[] { findBtn, resetBtn });
+            resetBtn.Click += new System.EventHandler(resetBtn_Click);
+            writeBtn = new System.Windows.Forms.Button() { Name = "writeBtn", Text = "Write changes to ISO", Location = new System.Drawing.Point(10, 310), Size = new System.Drawing.Size(280, 28), Enabled = false };
+            writeBtn.Click += new System.EventHandler(writeBtn_Click);
+            infoBtn = new System.Windows.Forms.Button() { Name = "infoBtn", Text = "Info for entering monster stats", Location = new System.Drawing.Point(10, 345), Size = new System.Drawing.Size(280, 28) };
+            infoBtn.Click += new System.EventHandler(infoBtn_Click);
+            searchGroup.Controls.AddRange(new System.Windows.Forms.Control[] { findBtn, resetBtn, writeBtn, infoBtn });
 
             // Page 1: stats, status and elemental
             System.Windows.Forms.TabControl tabControl1 = new System.Windows.Forms.TabControl() { Location = new System.Drawing.Point(320, 56), Size = new System.Drawing.Size(910, 424) };
@@ -135,6 +142,7 @@ namespace FFX_Enemy_Boss_Tool__PS2_
                 element.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
                 element.Items.AddRange(new object[] { "Absorb", "0%", "50%", "100%", "150%" });
                 element.SelectedItem = "100%";
+                element.SelectedIndexChanged += new System.EventHandler(elementCombo_SelectedIndexChanged);
             }
 
             // Page 2: Gil, AP, items, steal and bribe

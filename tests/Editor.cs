@@ -55,6 +55,13 @@ namespace FFX_Enemy_Boss_Tool__PS2_.Tests
             Put(GilBlock + 44, 3);
         }
 
+        // A second monster, at Region + 0x3000, of the search inputs' start values: HP 10, MP 0,
+        // Overkill 10, Strength 1, and Defense 5. It has no Gil/AP block.
+        public void PutStartValueMonster()
+        {
+            Put(Region + 0x3000, 10, 0, 0, 0, 0, 0, 0, 0, 10, 0, 0, 0, 1, 5);
+        }
+
         public void Put(long position, params byte[] bytes)
         {
             using (System.IO.FileStream file = new System.IO.FileStream(Image, System.IO.FileMode.OpenOrCreate))

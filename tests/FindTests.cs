@@ -68,8 +68,7 @@ namespace FFX_Enemy_Boss_Tool__PS2_.Tests
         {
             using (Editor editor = new Editor())
             {
-                // A block of the search inputs' start values: HP 10, MP 0, Overkill 10, Strength 1
-                editor.Put(Editor.Region + 0x3000, 10, 0, 0, 0, 0, 0, 0, 0, 10, 0, 0, 0, 1, 5);
+                editor.PutStartValueMonster();
                 editor.Get<System.Windows.Forms.Button>("findBtn").PerformClick();
 
                 Xunit.Assert.Equal(new[] { "Important!", "Important!", "Found a match" }, editor.Captions);
