@@ -375,148 +375,148 @@ namespace FFX_Enemy_Boss_Tool__PS2_
 			
 		}//End findBtn_Click()
 
-		/// <summary>
-		/// The index of the first place at or after start where all of pattern stands in source,
-		/// else -1.
-		/// </summary>
-		private static int PatternAt(byte[] source, byte[] pattern, int start)
-		{
-			for (int i = start; i <= source.Length - pattern.Length; i++)
-			{
-				int j = 0;
-				while (j < pattern.Length && source[i + j] == pattern[j])
-				{
-					j++;
-				}
-				if (j == pattern.Length)
-				{
-					return i;
-				}
-			}
-			return -1;
-		}
+        /// <summary>
+        /// The index of the first place at or after start where all of pattern stands in source,
+        /// else -1.
+        /// </summary>
+        private static int PatternAt(byte[] source, byte[] pattern, int start)
+        {
+            for (int i = start; i <= source.Length - pattern.Length; i++)
+            {
+                int j = 0;
+                while (j < pattern.Length && source[i + j] == pattern[j])
+                {
+                    j++;
+                }
+                if (j == pattern.Length)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
 
-		/// <summary>
-		/// Keeps the hidden byte controls equal to the seven search inputs' bytes, little-endian,
-		/// byte 1 the lowest.
-		/// </summary>
-		private void searchNUD_ValueChanged(object sender, System.EventArgs e)
-		{
-			SplitBytes(hpNUD.Value, hpByte1NUD, hpByte2NUD, hpByte3NUD, hpByte4NUD);
-			SplitBytes(mpNUD.Value, mpByte1NUD, mpByte2NUD, mpByte3NUD, mpByte4NUD);
-			SplitBytes(overkillNUD.Value, overkillByte1NUD, overkillByte2NUD, overkillByte3NUD, overkillByte4NUD);
-			SplitBytes(strengthNUD.Value, strengthByte1NUD);
-			SplitBytes(gilNUD.Value, gilByte1NUD, gilByte2NUD);
-			SplitBytes(apNUD.Value, apByte1NUD, apByte2NUD);
-			SplitBytes(apOverkillNUD.Value, apOverkillByte1NUD, apOverkillByte2NUD);
-		}
+        /// <summary>
+        /// Keeps the hidden byte controls equal to the seven search inputs' bytes, little-endian,
+        /// byte 1 the lowest.
+        /// </summary>
+        private void searchNUD_ValueChanged(object sender, System.EventArgs e)
+        {
+            SplitBytes(hpNUD.Value, hpByte1NUD, hpByte2NUD, hpByte3NUD, hpByte4NUD);
+            SplitBytes(mpNUD.Value, mpByte1NUD, mpByte2NUD, mpByte3NUD, mpByte4NUD);
+            SplitBytes(overkillNUD.Value, overkillByte1NUD, overkillByte2NUD, overkillByte3NUD, overkillByte4NUD);
+            SplitBytes(strengthNUD.Value, strengthByte1NUD);
+            SplitBytes(gilNUD.Value, gilByte1NUD, gilByte2NUD);
+            SplitBytes(apNUD.Value, apByte1NUD, apByte2NUD);
+            SplitBytes(apOverkillNUD.Value, apOverkillByte1NUD, apOverkillByte2NUD);
+        }
 
-		private static void SplitBytes(decimal value, params System.Windows.Forms.NumericUpDown[] bytes)
-		{
-			ulong rest = (ulong)value;
-			foreach (System.Windows.Forms.NumericUpDown lowest in bytes)
-			{
-				lowest.Value = rest & 0xFF;
-				rest >>= 8;
-			}
-		}
+        private static void SplitBytes(decimal value, params System.Windows.Forms.NumericUpDown[] bytes)
+        {
+            ulong rest = (ulong)value;
+            foreach (System.Windows.Forms.NumericUpDown lowest in bytes)
+            {
+                lowest.Value = rest & 0xFF;
+                rest >>= 8;
+            }
+        }
 
-		/// <summary>
-		/// Writes the edit fields back into the searched image, each at the place and width that
-		/// findBtn_Click reads it from. Page 2 only when its address was found.
-		/// </summary>
-		private void writeBtn_Click(object sender, System.EventArgs e)
-		{
-			long hp = System.Convert.ToInt64(addressHPTxtBox.Text, 16);
-			using (System.IO.BinaryWriter w = new System.IO.BinaryWriter(new System.IO.FileStream(ofd.FileName, System.IO.FileMode.Open)))
-			{
-				w.BaseStream.Position = hp;
-				w.Write((uint)editHPNUD.Value);
-				w.Write((uint)editMPNUD.Value);
-				w.Write((uint)editOverkillNUD.Value);
-				WriteBytes(w, hp + 12, editStrengthNUD, editDefNUD, editMagicNUD, editMagDefNUD, editAgilityNUD, editLuckNUD, editEvadeNUD, editAccuracyNUD);
-				WriteBytes(w, hp + 22, resistPoison4DamageNUD, absorb1NUD, null2NUD, resist3NUD, weak4NUD, resistDeath1NUD, resistZombie2NUD, resistPetrify3NUD, resistPoison4NUD, resistPowerBreak5NUD, resistMagicBreak6NUD, resistArmorBreak7NUD, resistMentalBreak8NUD);
-				WriteBytes(w, hp + 37, resistProvoke9NUD);
-				WriteBytes(w, hp + 39, resistSleep10NUD, resistSilence11NUD, resistBlind12NUD);
-				WriteBytes(w, hp + 51, resistSlow13NUD);
-				if (addressGilTxtBox.Text != "0")
-				{
-					long gil = System.Convert.ToInt64(addressGilTxtBox.Text, 16);
-					w.BaseStream.Position = gil;
-					w.Write((ushort)editGilNUD.Value);
-					w.Write((ushort)editAPNoOverkillNUD.Value);
-					w.Write((ushort)editAPOverkillNUD.Value);
-					WriteBytes(w, gil + 12, itemCommonNoOverkillNUD);
-					WriteBytes(w, gil + 14, itemRareNoOverkillNUD);
-					WriteBytes(w, gil + 20, itemCommonNoOverkillAmtNUD, itemRareNoOverkillAmtNUD);
-					WriteBytes(w, gil + 24, itemCommonOverkillNUD);
-					WriteBytes(w, gil + 26, itemRareOverkillNUD);
-					WriteBytes(w, gil + 32, itemCommonOverkillAmtNUD, itemRareOverkillAmtNUD);
-					WriteBytes(w, gil + 36, stealCommonNUD);
-					WriteBytes(w, gil + 38, stealRareNUD);
-					WriteBytes(w, gil + 40, stealCommonAmtNUD, stealRareAmtNUD, bribeNUD);
-					WriteBytes(w, gil + 44, bribeAmtNUD);
-				}
-			}
-			System.Windows.Forms.MessageBox.Show("Finished writing your changes to the ISO.", "Changes written", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-		}
+        /// <summary>
+        /// Writes the edit fields back into the searched image, each at the place and width that
+        /// findBtn_Click reads it from. Page 2 only when its address was found.
+        /// </summary>
+        private void writeBtn_Click(object sender, System.EventArgs e)
+        {
+            long hp = System.Convert.ToInt64(addressHPTxtBox.Text, 16);
+            using (System.IO.BinaryWriter w = new System.IO.BinaryWriter(new System.IO.FileStream(ofd.FileName, System.IO.FileMode.Open)))
+            {
+                w.BaseStream.Position = hp;
+                w.Write((uint)editHPNUD.Value);
+                w.Write((uint)editMPNUD.Value);
+                w.Write((uint)editOverkillNUD.Value);
+                WriteBytes(w, hp + 12, editStrengthNUD, editDefNUD, editMagicNUD, editMagDefNUD, editAgilityNUD, editLuckNUD, editEvadeNUD, editAccuracyNUD);
+                WriteBytes(w, hp + 22, resistPoison4DamageNUD, absorb1NUD, null2NUD, resist3NUD, weak4NUD, resistDeath1NUD, resistZombie2NUD, resistPetrify3NUD, resistPoison4NUD, resistPowerBreak5NUD, resistMagicBreak6NUD, resistArmorBreak7NUD, resistMentalBreak8NUD);
+                WriteBytes(w, hp + 37, resistProvoke9NUD);
+                WriteBytes(w, hp + 39, resistSleep10NUD, resistSilence11NUD, resistBlind12NUD);
+                WriteBytes(w, hp + 51, resistSlow13NUD);
+                if (addressGilTxtBox.Text != "0")
+                {
+                    long gil = System.Convert.ToInt64(addressGilTxtBox.Text, 16);
+                    w.BaseStream.Position = gil;
+                    w.Write((ushort)editGilNUD.Value);
+                    w.Write((ushort)editAPNoOverkillNUD.Value);
+                    w.Write((ushort)editAPOverkillNUD.Value);
+                    WriteBytes(w, gil + 12, itemCommonNoOverkillNUD);
+                    WriteBytes(w, gil + 14, itemRareNoOverkillNUD);
+                    WriteBytes(w, gil + 20, itemCommonNoOverkillAmtNUD, itemRareNoOverkillAmtNUD);
+                    WriteBytes(w, gil + 24, itemCommonOverkillNUD);
+                    WriteBytes(w, gil + 26, itemRareOverkillNUD);
+                    WriteBytes(w, gil + 32, itemCommonOverkillAmtNUD, itemRareOverkillAmtNUD);
+                    WriteBytes(w, gil + 36, stealCommonNUD);
+                    WriteBytes(w, gil + 38, stealRareNUD);
+                    WriteBytes(w, gil + 40, stealCommonAmtNUD, stealRareAmtNUD, bribeNUD);
+                    WriteBytes(w, gil + 44, bribeAmtNUD);
+                }
+            }
+            System.Windows.Forms.MessageBox.Show("Finished writing your changes to the ISO.", "Changes written", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+        }
 
-		// Writes one byte for each field, one after another from position.
-		private static void WriteBytes(System.IO.BinaryWriter w, long position, params System.Windows.Forms.NumericUpDown[] fields)
-		{
-			w.BaseStream.Position = position;
-			foreach (System.Windows.Forms.NumericUpDown field in fields)
-			{
-				w.Write((byte)field.Value);
-			}
-		}
+        // Writes one byte for each field, one after another from position.
+        private static void WriteBytes(System.IO.BinaryWriter w, long position, params System.Windows.Forms.NumericUpDown[] fields)
+        {
+            w.BaseStream.Position = position;
+            foreach (System.Windows.Forms.NumericUpDown field in fields)
+            {
+                w.Write((byte)field.Value);
+            }
+        }
 
-		/// <summary>
-		/// Sets the chosen element's bit (fire 1, ice 2, lightning 4, water 8, holy 16) in the one of
-		/// absorb1NUD, null2NUD, resist3NUD and weak4NUD that the choice names and clears it in the
-		/// others. "100%" sets it in none.
-		/// </summary>
-		private void elementCombo_SelectedIndexChanged(object sender, System.EventArgs e)
-		{
-			int bit = 1 << System.Array.IndexOf(new object[] { fireCombo, iceCombo, lightningCombo, waterCombo, holyCombo }, sender);
-			int chosen = System.Array.IndexOf(new object[] { "Absorb", "0%", "50%", "150%" }, ((System.Windows.Forms.ComboBox)sender).SelectedItem);
-			System.Windows.Forms.NumericUpDown[] bonus = { absorb1NUD, null2NUD, resist3NUD, weak4NUD };
-			for (int i = 0; i < bonus.Length; i++)
-			{
-				int bits = (int)bonus[i].Value & ~bit;
-				bonus[i].Value = (i == chosen) ? (bits | bit) : bits;
-			}
-		}
+        /// <summary>
+        /// Sets the chosen element's bit (fire 1, ice 2, lightning 4, water 8, holy 16) in the one of
+        /// absorb1NUD, null2NUD, resist3NUD and weak4NUD that the choice names and clears it in the
+        /// others. "100%" sets it in none.
+        /// </summary>
+        private void elementCombo_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            int bit = 1 << System.Array.IndexOf(new object[] { fireCombo, iceCombo, lightningCombo, waterCombo, holyCombo }, sender);
+            int chosen = System.Array.IndexOf(new object[] { "Absorb", "0%", "50%", "150%" }, ((System.Windows.Forms.ComboBox)sender).SelectedItem);
+            System.Windows.Forms.NumericUpDown[] bonus = { absorb1NUD, null2NUD, resist3NUD, weak4NUD };
+            for (int i = 0; i < bonus.Length; i++)
+            {
+                int bits = (int)bonus[i].Value & ~bit;
+                bonus[i].Value = (i == chosen) ? (bits | bit) : bits;
+            }
+        }
 
-		/// <summary>
-		/// Lets the search inputs change again for another monster. Write is locked, so nothing goes
-		/// to the old addresses.
-		/// </summary>
-		private void resetBtn_Click(object sender, System.EventArgs e)
-		{
-			findBtn.Enabled = true;
-			hpNUD.Enabled = true;
-			mpNUD.Enabled = true;
-			overkillNUD.Enabled = true;
-			strengthNUD.Enabled = true;
-			gilNUD.Enabled = true;
-			apNUD.Enabled = true;
-			apOverkillNUD.Enabled = true;
-			resetBtn.Enabled = false;
-			writeBtn.Enabled = false;
-		}
+        /// <summary>
+        /// Lets the search inputs change again for another monster. Write is locked, so nothing goes
+        /// to the old addresses.
+        /// </summary>
+        private void resetBtn_Click(object sender, System.EventArgs e)
+        {
+            findBtn.Enabled = true;
+            hpNUD.Enabled = true;
+            mpNUD.Enabled = true;
+            overkillNUD.Enabled = true;
+            strengthNUD.Enabled = true;
+            gilNUD.Enabled = true;
+            apNUD.Enabled = true;
+            apOverkillNUD.Enabled = true;
+            resetBtn.Enabled = false;
+            writeBtn.Enabled = false;
+        }
 
-		private void infoBtn_Click(object sender, System.EventArgs e)
-		{
-			System.Windows.Forms.MessageBox.Show("Open your ISO file first.\n\nThen enter seven of the monster's values: HP, MP, Overkill, Strength, Gil won, AP won, and AP won w/Overkill, and click 'Find monster'.\n\nThey must be exact, because they are searched for as bytes in the ISO: HP, MP, and Overkill 4 bytes each, Strength 1 byte, Gil and both AP values 2 bytes each.\n\nIf Gil won, AP won, and AP won w/Overkill are all 0, the second page (Gil, AP, items, steal, bribe) is skipped.", "Info for entering monster stats", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-		}
+        private void infoBtn_Click(object sender, System.EventArgs e)
+        {
+            System.Windows.Forms.MessageBox.Show("Open your ISO file first.\n\nThen enter seven of the monster's values: HP, MP, Overkill, Strength, Gil won, AP won, and AP won w/Overkill, and click 'Find monster'.\n\nThey must be exact, because they are searched for as bytes in the ISO: HP, MP, and Overkill 4 bytes each, Strength 1 byte, Gil and both AP values 2 bytes each.\n\nIf Gil won, AP won, and AP won w/Overkill are all 0, the second page (Gil, AP, items, steal, bribe) is skipped.", "Info for entering monster stats", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+        }
 
-		private void openBtn_Click(object sender, System.EventArgs e)
-		{
-			if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-			{
-				textBox1.Text = ofd.FileName;
-			}
-		}
+        private void openBtn_Click(object sender, System.EventArgs e)
+        {
+            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                textBox1.Text = ofd.FileName;
+            }
+        }
     }//end Form1
 }//end namespace
